@@ -99,8 +99,7 @@ public static class Program {
 				case "move": Find(words[1]).transform.position = Vector(words); break;
 				case "turn":
 					Vector3 angles = Vector(words);
-					// Unity reads local Euler angles back within 0..360.
-					Find(words[1]).transform.localEulerAngles = new Vector3((angles.x % 360 + 360) % 360, (angles.y % 360 + 360) % 360, (angles.z % 360 + 360) % 360);
+					Find(words[1]).transform.localEulerAngles = new Vector3(Degrees(angles.x), Degrees(angles.y), Degrees(angles.z));
 					break;
 				case "speed": Find(words[1]).rigidbody.velocity = Vector(words); break;
 				case "enter": Find(words[1]).SendMessage("OnTriggerEnter", Find(words[2]).GetComponent<Collider>()); break;
@@ -138,6 +137,9 @@ public static class Program {
 	}
 	
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
+	
+	// Unity reads local Euler angles back within 0..360.
+	static float Degrees(float angle) { return (angle % 360 + 360) % 360; }
 	
 	static Vector3 Vector(string[] words) { return new Vector3(Number(words[2]), Number(words[3]), Number(words[4])); }
 	

@@ -12,8 +12,9 @@ namespace UnityEngine {
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach(GameObject o in GameObject.scene)
-				foreach(Component c in o.components)
-					if(o.activeSelf && type.IsInstanceOfType(c)) return c;
+				if(o.activeSelf)
+					foreach(Component c in o.components)
+						if(type.IsInstanceOfType(c)) return c;
 			return null;
 		}
 	}
