@@ -52,12 +52,9 @@ public class CarSelection : MonoBehaviour {
 	{
 		// Only x differs per car (927 for car 1, 888 for car 2). y and z stay where the camera
 		// started.
-		Vector3 PositionC	= new Vector3(927, posY,posZ);
-		Vector3 NewPosition	= new Vector3(888, posY,posZ);
-		
 		if(carNumber==1)
 		{
-			newPosition = PositionC;
+			newPosition = new Vector3(927, posY,posZ);
 			carButton1.GetComponent< UIButton >().isEnabled = false;
 			carButton2.GetComponent<UIButton>().isEnabled = true;
 			
@@ -65,7 +62,7 @@ public class CarSelection : MonoBehaviour {
 		}
 		else if(carNumber==2)
 		{
-			newPosition = NewPosition;
+			newPosition = new Vector3(888, posY,posZ);
 			
 			
 			carButton1.GetComponent< UIButton >().isEnabled = true;
