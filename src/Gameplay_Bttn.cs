@@ -5,15 +5,15 @@ using UnityEngine;
 /// case stop matching.
 /// </summary>
 public class Gameplay_Bttn : MonoBehaviour {
-	PlaneGamePlay Pausefunction;
-	EngineSpeed Enginefunction;
+	PlaneGamePlay planegame;
+	EngineSpeed engine;
 	
 	// Use this for initialization
 	void Start () {
 		
-		Pausefunction = (PlaneGamePlay)FindObjectOfType(typeof(PlaneGamePlay));
+		planegame = (PlaneGamePlay)FindObjectOfType(typeof(PlaneGamePlay));
 		
-		Enginefunction =(EngineSpeed)FindObjectOfType(typeof(EngineSpeed));
+		engine =(EngineSpeed)FindObjectOfType(typeof(EngineSpeed));
 	}
 	
 	void OnPress()
@@ -24,8 +24,8 @@ public class Gameplay_Bttn : MonoBehaviour {
 				case "Brake":
 					// Flips on every OnPress call, so brakeCheck depends on how many press
 					// messages arrive.
-					Enginefunction.brakeCheck=!Enginefunction.brakeCheck;
-					Pausefunction.Brake();		
+					engine.brakeCheck=!engine.brakeCheck;
+					planegame.Brake();		
 				break;
 				
 				
@@ -39,7 +39,7 @@ public class Gameplay_Bttn : MonoBehaviour {
 
             case "Pause_Bttn" :
 
-                Pausefunction.Pause();
+                planegame.Pause();
                 break;
 
            //Pause Screen
@@ -62,7 +62,7 @@ public class Gameplay_Bttn : MonoBehaviour {
 			case "P_Re_bttn":
 				
 				MasterAudio.PlaySound("button");
-				Pausefunction.Resume();						
+				planegame.Resume();						
 				break;
 				
 				
@@ -70,7 +70,7 @@ public class Gameplay_Bttn : MonoBehaviour {
 			// scene is still loaded.
 			case "P_R_bttn":
                     Debug.Log("LoadLevel");
-                    Pausefunction.Resume();
+                    planegame.Resume();
                     MasterAudio.PlaySound("button");
                         SMGameEnvironment.Instance.SceneManager
                             .LoadLevel(Application.loadedLevelName);

@@ -19,7 +19,7 @@ public class ParkingTrigger : MonoBehaviour {
 	public GameObject PlayerCar;
 	private bool parked;
 	
-	PlaneGamePlay parking;
+	PlaneGamePlay planegame;
 	// Use this for initialization
 	void Start () {
 		
@@ -30,7 +30,7 @@ public class ParkingTrigger : MonoBehaviour {
 		Isouter_LeftCollider=false;
 		Isouter_RightCollider=false;
 		
-		parking= (PlaneGamePlay)FindObjectOfType(typeof(PlaneGamePlay));
+		planegame= (PlaneGamePlay)FindObjectOfType(typeof(PlaneGamePlay));
 		
 		parked=false;
 	}
@@ -40,7 +40,7 @@ public class ParkingTrigger : MonoBehaviour {
 		
 		if(PlayerCar.rigidbody.velocity.magnitude<3 && IsinnerCollider && parked==false)
 		{
-			parking.LeveComplete();
+			planegame.LeveComplete();
 			// Latch so LeveComplete is called only once, not every frame the car stays parked.
 			parked=true;
 		}
