@@ -31,7 +31,7 @@ public class EngineSpeed : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		EngineSpeedControl =  enginespeed.GetComponent("UISlider") as UISlider;
+		EngineSpeedControl =  enginespeed.GetComponent<UISlider>();
 		planegame = (PlaneGamePlay)FindObjectOfType(typeof(PlaneGamePlay));
 		aircraft =(Aircraft)FindObjectOfType(typeof(Aircraft));
 	}

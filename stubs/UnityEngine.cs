@@ -61,8 +61,6 @@ namespace UnityEngine {
 		
 		public T GetComponent<T>() where T : Component { return components.Find(c => c is T) as T; }
 		
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
-		
 		public static GameObject Find(string name) { return scene.Find(o => o.activeSelf && o.name == name); }
 		
 		// Calls the method, private ones too, on each component that has it; the value goes only
